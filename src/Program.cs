@@ -25,10 +25,13 @@ namespace Ломбард_проект
 
             int width = 130;
             int height = 40;
-            Console.SetWindowSize(width, height);
-            // The buffer is set to the window size, so text past 40 rows scrolls off and cannot be
-            // scrolled back.
-            Console.SetBufferSize(width, height);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                Console.SetWindowSize(width, height);
+                // The buffer is set to the window size, so text past 40 rows scrolls off and cannot be
+                // scrolled back.
+                Console.SetBufferSize(width, height);
+            }
 
             MusicShow();
             MainMenu(player);
