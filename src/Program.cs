@@ -255,7 +255,7 @@ namespace Ломбард_проект
                 {
                     string str;
                     str = stream.ReadLine();
-                    if (str == "")
+                    if (str == "" && list.Count == 7)
                     {
                         sells.Add(new Sell(list[0], int.Parse(list[1]), list[2], DateTime.Parse(list[3]), list[4], double.Parse(list[5]), double.Parse(list[6])));
                         list.Clear();
