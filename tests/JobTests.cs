@@ -36,10 +36,13 @@ namespace Ломбард_проект
             terminal.WaitFor(ClientMenu);
         }
 
-        static void ShowsEmptyListThenMenu(Terminal terminal, string empty, string menu)
+        static void ShowsList(Terminal terminal, string menu, params string[] lines)
         {
             terminal.Send("2");
-            terminal.WaitFor(empty);
+            foreach (var line in lines)
+            {
+                terminal.WaitFor(line);
+            }
             terminal.Send("\r");
             terminal.WaitFor(menu);
         }
@@ -77,17 +80,11 @@ namespace Ломбард_проект
             using (var terminal = new Terminal())
             {
                 Open(terminal, "1", ClientMenu);
-                ShowsEmptyListThenMenu(terminal, "У вас ещё нет клиентов!", ClientMenu);
+                ShowsList(terminal, ClientMenu, "У вас ещё нет клиентов!");
                 terminal.Send("1");
                 AddClient(terminal);
-                terminal.Send("2");
-                foreach (var line in new[] { "ID клиента: 17", "Имя клиента: Иван", "Фамилия клиента: Петров", "Отчество клиента: Сергеевич",
-                    "Номер телефона клиента: +79001234567", "Серия паспорта клиента: 4510", "Номер паспорта клиента: 123456" })
-                {
-                    terminal.WaitFor(line);
-                }
-                terminal.Send("\r");
-                terminal.WaitFor(ClientMenu);
+                ShowsList(terminal, ClientMenu, "ID клиента: 17", "Имя клиента: Иван", "Фамилия клиента: Петров", "Отчество клиента: Сергеевич",
+                    "Номер телефона клиента: +79001234567", "Серия паспорта клиента: 4510", "Номер паспорта клиента: 123456");
             }
         }
 
@@ -112,14 +109,9 @@ namespace Ломбард_проект
             using (var terminal = new Terminal())
             {
                 Open(terminal, "2", ProductMenu);
-                ShowsEmptyListThenMenu(terminal, "У вас ещё нет категорий товаров!", ProductMenu);
+                ShowsList(terminal, ProductMenu, "У вас ещё нет категорий товаров!");
                 File.WriteAllText(Path.Combine(terminal.Folder, "Products.txt"), Product);
-                terminal.Send("2");
-                terminal.WaitFor("Название категории: Золото");
-                terminal.WaitFor("Название товара: Кольца");
-                terminal.WaitFor("Описание товара: Кольца из золота");
-                terminal.Send("\r");
-                terminal.WaitFor(ProductMenu);
+                ShowsList(terminal, ProductMenu, "Название категории: Золото", "Название товара: Кольца", "Описание товара: Кольца из золота");
             }
         }
 
@@ -155,16 +147,10 @@ namespace Ломбард_проект
             using (var terminal = new Terminal())
             {
                 Open(terminal, "3", SellMenu);
-                ShowsEmptyListThenMenu(terminal, "У вас ещё нет записей о сдаче товара в ломбард!", SellMenu);
+                ShowsList(terminal, SellMenu, "У вас ещё нет записей о сдаче товара в ломбард!");
                 File.WriteAllText(Path.Combine(terminal.Folder, "Sells.txt"), "Золото\n17\nКольцо\n13.12.2026 0:00:00\n13.01.2027\n5000,5\n250\n\n");
-                terminal.Send("2");
-                foreach (var line in new[] { "Категория: Золото", "ID  клиента: 17", "Описание: Кольцо", "Дата сдачи: 13.12.2026 0:00:00",
-                    "Дата возврата: 13.01.2027", "Сумма полученная клиентом: 5000,5", "Комиссионные: 250" })
-                {
-                    terminal.WaitFor(line);
-                }
-                terminal.Send("\r");
-                terminal.WaitFor(SellMenu);
+                ShowsList(terminal, SellMenu, "Категория: Золото", "ID  клиента: 17", "Описание: Кольцо", "Дата сдачи: 13.12.2026 0:00:00",
+                    "Дата возврата: 13.01.2027", "Сумма полученная клиентом: 5000,5", "Комиссионные: 250");
             }
         }
 
