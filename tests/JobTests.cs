@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -110,7 +109,7 @@ namespace Ломбард_проект
             {
                 Open(terminal, "2", ProductMenu);
                 ShowsList(terminal, ProductMenu, "У вас ещё нет категорий товаров!");
-                File.WriteAllText(Path.Combine(terminal.Folder, "Products.txt"), Product);
+                terminal.Write("Products.txt", Product);
                 ShowsList(terminal, ProductMenu, "Название категории: Золото", "Название товара: Кольца", "Описание товара: Кольца из золота");
             }
         }
@@ -148,7 +147,7 @@ namespace Ломбард_проект
             {
                 Open(terminal, "3", SellMenu);
                 ShowsList(terminal, SellMenu, "У вас ещё нет записей о сдаче товара в ломбард!");
-                File.WriteAllText(Path.Combine(terminal.Folder, "Sells.txt"), "Золото\n17\nКольцо\n13.12.2026 0:00:00\n13.01.2027\n5000,5\n250\n\n");
+                terminal.Write("Sells.txt", "Золото\n17\nКольцо\n13.12.2026 0:00:00\n13.01.2027\n5000,5\n250\n\n");
                 ShowsList(terminal, SellMenu, "Категория: Золото", "ID  клиента: 17", "Описание: Кольцо", "Дата сдачи: 13.12.2026 0:00:00",
                     "Дата возврата: 13.01.2027", "Сумма полученная клиентом: 5000,5", "Комиссионные: 250");
             }

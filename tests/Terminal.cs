@@ -13,7 +13,7 @@ namespace Ломбард_проект
     /// </summary>
     sealed class Terminal : IDisposable
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "lombard-" + Guid.NewGuid());
+        readonly string Folder = Path.Combine(Path.GetTempPath(), "lombard-" + Guid.NewGuid());
         readonly Process process;
         readonly StringBuilder screen = new StringBuilder();
         int seen;
@@ -23,7 +23,7 @@ namespace Ломбард_проект
             Directory.CreateDirectory(Folder);
             for (int i = 0; i < files.Length; i += 2)
             {
-                File.WriteAllText(Path.Combine(Folder, files[i]), files[i + 1]);
+                Write(files[i], files[i + 1]);
             }
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lombard.exe");
             var info = new ProcessStartInfo("script", "-qfec \"mono '" + exe + "'\" /dev/null")
@@ -93,6 +93,11 @@ namespace Ломбард_проект
         {
             Assert.True(process.WaitForExit(30000), "Программа не завершилась");
             return process.ExitCode;
+        }
+
+        public void Write(string file, string text)
+        {
+            File.WriteAllText(Path.Combine(Folder, file), text);
         }
 
         public string Read(string file)
