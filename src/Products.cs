@@ -55,7 +55,7 @@ namespace Ломбард_проект
 
         /// <summary>
         /// A category, name or comment typed as an empty line writes a blank line here, which
-        /// AllProduct would read as the end of the record.
+        /// AllProduct reads as a value, as it ends a record only after three lines.
         /// </summary>
         public void WriteInFile()
         {

@@ -178,9 +178,10 @@ namespace Ломбард_проект
         }
 
         /// <summary>
-        /// Builds each client from the lines gathered since the last empty line. A record with
-        /// fewer than seven lines, or a non-numeric id or passport number, throws here. Lines after
-        /// the last empty line are not turned into a record.
+        /// Builds each client from seven gathered lines and the empty line after them; an empty
+        /// value among the seven is kept as a value. A non-numeric id or passport number throws
+        /// here, and the file is closed all the same. Lines after the last empty line are not
+        /// turned into a record.
         /// </summary>
         public static List<Clients> AllClient(MediaPlayer player)
         {
@@ -190,27 +191,33 @@ namespace Ломбард_проект
                 StreamReader stream = new StreamReader("Clients.txt");
                 List<string> list = new List<string>();
 
-                while (!stream.EndOfStream)
+                try
                 {
-                    string str;
-                    str = stream.ReadLine();
-                    if (str == "")
+                    while (!stream.EndOfStream)
                     {
-                        clients.Add(new Clients(int.Parse(list[0]), list[1], list[2], list[3], list[4], list[5], int.Parse(list[6])));
-                        list.Clear();
-                    }
-                    else
-                    {
-                        list.Add(str);
+                        string str;
+                        str = stream.ReadLine();
+                        if (str == "" && list.Count == 7)
+                        {
+                            clients.Add(new Clients(int.Parse(list[0]), list[1], list[2], list[3], list[4], list[5], int.Parse(list[6])));
+                            list.Clear();
+                        }
+                        else
+                        {
+                            list.Add(str);
+                        }
                     }
                 }
-                stream.Close();
+                finally
+                {
+                    stream.Close();
+                }
             }
             return clients;
         }
 
         /// <summary>
-        /// Needs at least three gathered lines before each empty line, or the list indexer throws.
+        /// An empty line ends a category once three lines are gathered; before that it is a value.
         /// </summary>
         public static List<Products> AllProduct(MediaPlayer player)
         {
@@ -224,7 +231,7 @@ namespace Ломбард_проект
                 {
                     string str;
                     str = stream.ReadLine();
-                    if (str == "")
+                    if (str == "" && list.Count == 3)
                     {
                         products.Add(new Products(list[0], list[1], list[2]));
                         list.Clear();
@@ -546,7 +553,7 @@ namespace Ломбард_проект
             }
             catch
             {
-                Console.WriteLine("");
+                Console.WriteLine("Введите число!");
                 Thread.Sleep(2000);
                 SellAdd(player);
             }
@@ -558,8 +565,17 @@ namespace Ломбард_проект
             string com = Console.ReadLine();
 
             Console.Write("Введите дату сдачи: ");
-            // This has no try, so an unreadable date throws out of the method.
-            DateTime dated = DateTime.Parse(Console.ReadLine());
+            DateTime dated = new DateTime();
+            try
+            {
+                dated = DateTime.Parse(Console.ReadLine());
+            }
+            catch
+            {
+                Console.WriteLine("Введите дату!");
+                Thread.Sleep(2000);
+                SellAdd(player);
+            }
 
             //не обязательное поле поэтому не ремонтится при выставлении неправильного значения
             Console.Write("Введите дату возврата если таковая имеется: ");

@@ -84,6 +84,8 @@ namespace Ломбард_проект
                 AddClient(terminal);
                 ShowsList(terminal, ClientMenu, "ID клиента: 17", "Имя клиента: Иван", "Фамилия клиента: Петров", "Отчество клиента: Сергеевич",
                     "Номер телефона клиента: +79001234567", "Серия паспорта клиента: 4510", "Номер паспорта клиента: 123456");
+                terminal.Write("Clients.txt", "18\nОлег\nИванов\n+79007654321\n\n4511\n654321\n\n");
+                ShowsList(terminal, ClientMenu, "Отчество клиента: \r\nНомер телефона клиента: +79007654321", "Номер паспорта клиента: 654321");
             }
         }
 
@@ -111,11 +113,13 @@ namespace Ломбард_проект
                 ShowsList(terminal, ProductMenu, "У вас ещё нет категорий товаров!");
                 terminal.Write("Products.txt", Product);
                 ShowsList(terminal, ProductMenu, "Название категории: Золото", "Название товара: Кольца", "Описание товара: Кольца из золота");
+                terminal.Write("Products.txt", "Серебро\n\n\n\n" + Product);
+                ShowsList(terminal, ProductMenu, "Название категории: Серебро\r\nНазвание товара: \r\nОписание товара: \r\n", "Название категории: Золото");
             }
         }
 
         [Fact]
-        public void Adding_a_record_asks_again_for_an_unknown_category_or_client_and_appends_the_record()
+        public void Adding_a_record_asks_again_for_an_unknown_category_client_or_date_and_appends_the_record()
         {
             using (var terminal = new Terminal("Products.txt", Product, "Clients.txt", Client))
             {
@@ -128,6 +132,11 @@ namespace Ломбард_проект
                 terminal.Answer("Введите ID клиента", "99");
                 terminal.WaitFor("Данный Id-клиента отсуствует в списке клиентов!");
                 terminal.Send("x");
+                terminal.Answer("Введите категорию товара", "Золото");
+                terminal.Answer("Введите ID клиента", "17");
+                terminal.Answer("Введите описание товара", "Кольцо");
+                terminal.Answer("Введите дату сдачи", "вчера");
+                terminal.WaitFor("Введите дату!");
                 terminal.Answer("Введите категорию товара", "Золото");
                 terminal.Answer("Введите ID клиента", "17");
                 terminal.Answer("Введите описание товара", "Кольцо");
