@@ -90,8 +90,7 @@ namespace Ломбард_проект
                     Console.ForegroundColor = ConsoleColor.White;
                     // Counts down from 5 to 0, beeping each half second, with a longer beep at 0
                     // before the process ends.
-                    int num = 5;
-                    for (int i = num; i >= 0; i--)
+                    for (int i = 5; i >= 0; i--)
                     {
                         Console.WriteLine("                                                            {0}\n", i);
                         Console.Beep(290, 500);
@@ -506,7 +505,6 @@ namespace Ломбард_проект
             List<Products> products = AllProduct(player);
             string prod = Console.ReadLine();
 
-            string Prod = prod;
             // A category must match Prod_category exactly, including case, for the entry to pass.
             Products product = products.Find(item => item.Prod_category == prod);
             int index;
@@ -532,10 +530,9 @@ namespace Ломбард_проект
                 // The clients file is read inside the try, so a parse failure in Clients.txt is
                 // also caught here and restarts the form.
                 List<Clients> clients = AllClient(player);
-                int number = int.Parse(Console.ReadLine());
-                id = number;
+                id = int.Parse(Console.ReadLine());
 
-                Clients clie = clients.Find(item => item.ClientId == number);
+                Clients clie = clients.Find(item => item.ClientId == id);
                 int indes;
                 
                 //Поиск ложных записей
@@ -611,7 +608,7 @@ namespace Ломбард_проект
 
             // id is the number entered, even when the lookup above failed and the form was
             // restarted.
-            Sell sell = new Sell(Prod, id, com, dated, dater, summ, comiss);
+            Sell sell = new Sell(prod, id, com, dated, dater, summ, comiss);
             sell.Create();
             SellMenu(player);
         }
