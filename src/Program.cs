@@ -533,12 +533,12 @@ namespace Ломбард_проект
                 id = int.Parse(Console.ReadLine());
 
                 Clients clie = clients.Find(item => item.ClientId == id);
-                int indes;
+                int clientIndex;
                 
                 //Поиск ложных записей
                 if (clie != null)
                 {
-                    indes = clients.IndexOf(clie);
+                    clientIndex = clients.IndexOf(clie);
                 }
                 else
                 {
